@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds 50 life while active; the bonus stacks with other life passives on the same player.
+/// </summary>
+public class MediumLife : MonoBehaviour 
+{
+	private StatsSheet SS;
+	//increase life by 50
+	private int passive_Effect = 50;
+	
+	// sets life to equal itself plus passive_Effect
+	void Start () 
+	{
+		SS = GameObject.FindGameObjectWithTag("Player").GetComponent("StatsSheet") as StatsSheet;
+		SS.statsSheet_Life += passive_Effect;
+	}
+	//remove the effect and destroy itself
+	public void SelfDestroy()
+	{
+		// Takes back the 50 given in Start before the object is destroyed.
+		SS.statsSheet_Life -= passive_Effect;
+		Destroy(gameObject);
+	}
+
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds 5 life regen while this component lives; SelfDestroy takes the same amount back.
+/// </summary>
+public class MediumLifeRegen : MonoBehaviour 
+{
+	private StatsSheet SS;
+	
+	//gives a medium valralix life reget amount after item use
+	private int passive_Effect = 5;
+	
+	
+	
+	// Use this for initialization
+	void Start () 
+	{
+		SS = GameObject.FindGameObjectWithTag("Player").GetComponent("StatsSheet") as StatsSheet;
+		SS.statsSheet_LifeRegen += passive_Effect;
+	}
+	
+	//remove the effect and destroy itself
+	public void SelfDestroy()
+	{
+		// Undoes the Start bonus; the amount must match passive_Effect at Start time or the stat
+		// drifts.
+		SS.statsSheet_LifeRegen -= passive_Effect;
+		Destroy(gameObject);
+	}
+}

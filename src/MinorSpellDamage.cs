@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds 5 spell damage while this component lives; SelfDestroy takes the same amount back.
+/// </summary>
+public class MinorSpellDamage : MonoBehaviour 
+{
+	private StatsSheet SS;
+	//increase given spell damage after the value is already one
+	private int passive_Effect = 5;
+	
+	// Use this for initialization
+	void Start () 
+	{
+		SS = GameObject.FindGameObjectWithTag("Player").GetComponent("StatsSheet") as StatsSheet;
+		SS.statsSheet_SpellDamage += passive_Effect;
+	}
+	
+	
+	//remove the effect and destroy itself
+	public void SelfDestroy()
+	{
+		// Undoes the Start bonus; the amount must match passive_Effect at Start time or the stat
+		// drifts.
+		SS.statsSheet_SpellDamage -= passive_Effect;
+		Destroy(gameObject);
+	}
+
+	
+	
+}
