@@ -258,11 +258,15 @@ public class Inventory : MonoBehaviour
 			//find the first free slot
 			SearchFreeSlot();
 			
+			//only a free slot takes the item; when every slot is full the search keeps a stale, occupied one
+			if(inventory_SlotsContents[inventory_FirstFreeSlot.x, inventory_FirstFreeSlot.y] == 0)
+			{
 			//and set the first free slot to the itemCode (db code passed to this method through a button on top of all the code
 			inventory_SlotsContents[inventory_FirstFreeSlot.x, inventory_FirstFreeSlot.y] = itemCode;
 			
 			//and then add the quantity to that slot
 			inventory_SlotsQuantities[inventory_FirstFreeSlot.x, inventory_FirstFreeSlot.y]++;
+			}
 		}
 	}
 	

@@ -67,7 +67,7 @@ public class StatsSheet : MonoBehaviour
 			GUI.Label(new Rect(box.x + 10, box.y + 290, 330, 20), "Spell Damage: " + statsSheet_SpellDamage);
 			GUI.Label(new Rect(box.x + 10, box.y + 310, 330, 20), "Physical Damage: " + statsSheet_PhysicalDamage);
 			
-			GUI.Label(new Rect(box.x + 10, box.y + 370, 330, 20), "//DAMAGE");
+			GUI.Label(new Rect(box.x + 10, box.y + 370, 330, 20), "//RESISTANCE");
 			GUI.Label(new Rect(box.x + 10, box.y + 390, 330, 20), "Fire Resistance: " + statsSheet_FireResistance);
 			GUI.Label(new Rect(box.x + 10, box.y + 410, 330, 20), "Cold Resistance: " + statsSheet_ColdResistance);
 			GUI.Label(new Rect(box.x + 10, box.y + 430, 330, 20), "Shock Resistance: " + statsSheet_ShockResistance);

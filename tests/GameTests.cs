@@ -60,6 +60,13 @@ public class GameTests
 		Assert.Contains("Button 462,309 50x50 slots Potion", drawn);
 		Assert.DoesNotContain(drawn, line => line.StartsWith("Label 464,309"));
 		Assert.Contains("Button 512,309 50x50 slots Empty", drawn);
+		// Once every slot holds an item, a new kind of item is not added and replaces nothing.
+		for (int n = 0; n < 10; n++)
+			Click(10, 10);
+		Click(220, 10);
+		drawn = Engine.RunFrame();
+		Assert.Contains("Button 562,409 50x50 slots Sword", drawn);
+		Assert.DoesNotContain(drawn, line => line.EndsWith("slots Wood") || line.StartsWith("Label 564,409"));
 	}
 
 	[Fact]
