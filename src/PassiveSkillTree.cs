@@ -191,7 +191,7 @@ public class PassiveSkillTree : MonoBehaviour
 					GUI.skin = passiveSkillTree_Skins[i, j];
 					// Skins are assigned only in Update, so on the first frame the tree is open
 					// the buttons draw with the default skin.
-					if(GUI.Button(passiveSkillTree_Rects[i, j], passiveSkillTree_RectsTexts[j + (i*pST_Width)] as Texture))
+					if(GUI.Button(passiveSkillTree_Rects[i, j], passiveSkillTree_RectsTexts[j + (i*pST_Width)]))
 					{
 						// Clicking a node that is not buyable, or one already owned, only selects
 						// it for the info panel.
