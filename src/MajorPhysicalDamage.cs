@@ -22,8 +22,8 @@ public class MajorPhysicalDamage : MonoBehaviour
 	//remove the effect and destroy itself
 	public void SelfDestroy()
 	{
-		// Subtracts exactly what Start added, so calling this before Start has run removes a bonus
-		// never given.
+		// Subtracts exactly what Start added, so the stat returns to its prior value as long as
+		// Start ran first.
 		SS.statsSheet_PhysicalDamage -= passive_Effect;
 		Destroy(gameObject);
 	}
